@@ -428,13 +428,13 @@ namespace KVStat
 
             dgvCTHCR.RowHeadersVisible = false;
             dgvCTHCR.Rows.Clear();
-            dgvCTHCR.Rows.Add("", "CTC0", "CTC1", "", "");
+            dgvCTHCR.Rows.Add("", "CTC0", "CTC1", "");
             dgvCTHCR.Rows.Add("CTH0の自動リセット", "", "", "CR2103+");
             dgvCTHCR.Rows.Add("R00500/R00504 出力を禁止", "", "", "CR2104+");
             dgvCTHCR.Rows.Add("R00500/R00504 出力をOFF", "", "", "CR2105+");
             dgvCTHCR.Rows.Add("R00500/R00504 出力をON", "", "", "CR2106+");
             dgvCTHCR.Rows.Add("R00500/R00504 出力を反転", "", "", "CR2107+");
-            dgvCTHCR.Rows.Add("", "CTC2", "CTC3", "", "");
+            dgvCTHCR.Rows.Add("", "CTC2", "CTC3", "");
             dgvCTHCR.Rows.Add("CTH1の自動リセット", "", "", "CR2203+");
             dgvCTHCR.Rows.Add("R00501/R00505 出力を禁止", "", "", "CR2204+");
             dgvCTHCR.Rows.Add("R00501/R00505 出力をOFF", "", "", "CR2205+");
