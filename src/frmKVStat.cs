@@ -69,8 +69,8 @@ namespace KVStat
             // put in the text first, and srcIpAddress is read only afterwards.
             SetSrcIp();
             srcIpAddress = cmbSrcIP.Text;
-            // The target address is captured here at load. btnConnect_Click connects to this
-            // field, not to the text box.
+            // The target address is captured here at load. btnConnect_Click takes it again from
+            // the text box at each click, so an address typed after the start is the one used.
             targetIpAddress = txtTargetIp.Text;
 
             DgvScanInitialize();
@@ -723,6 +723,7 @@ namespace KVStat
                         aveHistory.Enqueue(0);
                     }
 
+                    targetIpAddress = txtTargetIp.Text;
                     // The second argument is passed as false. Its meaning is defined by
                     // KvHostLink.
                     kvHL.Connect(targetIpAddress, false);
