@@ -164,7 +164,7 @@ namespace KVStat
             string str = Encoding.ASCII.GetString(rtn);
             // Only a reply that is exactly one of these codes plus CR/LF is treated as an error.
             // Replies that carry data pass through unchanged.
-            if (str == "E1\r\n" || str == "E2\r\n" || str == "E4\r\n" || str == "E5\r\n" || str == "E6\r\n")
+            if (str == "E0\r\n" || str == "E1\r\n" || str == "E2\r\n" || str == "E4\r\n" || str == "E5\r\n" || str == "E6\r\n")
             {
                 throw new KvHostLinkException(KvHostLinkExceptionMessage(str.Substring(0, 2)));
             }
@@ -210,7 +210,7 @@ namespace KVStat
             }
             sbMes.Append("[TCP]<- " + BitConverter.ToString(rtn) + "\r\n");
             string str = Encoding.GetEncoding("Shift_JIS").GetString(rtn);
-            if (str == "E1\r\n" || str == "E2\r\n" || str == "E4\r\n" || str == "E5\r\n" || str == "E6\r\n")
+            if (str == "E0\r\n" || str == "E1\r\n" || str == "E2\r\n" || str == "E4\r\n" || str == "E5\r\n" || str == "E6\r\n")
             {
                 throw new KvHostLinkException(KvHostLinkExceptionMessage(str.Substring(0, 2)));
             }
@@ -699,11 +699,11 @@ namespace KVStat
                 CM.LogFileSaveCounter[i] = UInt16.Parse(Array[200 + i]);
             }
 
-            // Unlike the other 32-bit pairs here, the lower index is taken as the upper half. For
-            // example, Array[220]=1 and Array[221]=5 give 65541.
+            // Low word first, like the other 32-bit pairs here. For example, Array[220]=5 and
+            // Array[221]=1 give 65541.
             for(int i = 0; i < 8; i++)
             {
-                CM.DigitalTrimmerUpperLimit[i] = UInt32.Parse(Array[220 + i * 2]) * 65536 + UInt32.Parse(Array[221 + i * 2]);
+                CM.DigitalTrimmerUpperLimit[i] = UInt32.Parse(Array[221 + i * 2]) * 65536 + UInt32.Parse(Array[220 + i * 2]);
             }
             CM.AccessWindowUserMessage1 = UInt16.Parse(Array[240]);
             // Each character word holds two bytes, with the high byte first. For example, 16706
@@ -893,15 +893,15 @@ namespace KVStat
             CM.AxisMemory[1].Comparator2 = UInt32.Parse(Array[59]) * 65536 + UInt32.Parse(Array[58]);
 
             // 32 positioning entries of 10 words each cover words 60 to 379, and only the first 8
-            // words of each entry are read. In Target and Speed the lower index is taken as the
-            // upper half. For example, Array[60]=1 and Array[61]=5 give 65541.
+            // words of each entry are read. Target and Speed take the low word first, like the
+            // axis blocks. For example, Array[60]=5 and Array[61]=1 give 65541.
             for (int i = 0; i < 32; i++)
             {
                 CM.PositioningParameter[i] = new sPositioningParameter();
-                CM.PositioningParameter[i].Target = UInt32.Parse(Array[60 + i * 10]) * 65536  + UInt32.Parse(Array[61 + i * 10]);
+                CM.PositioningParameter[i].Target = UInt32.Parse(Array[61 + i * 10]) * 65536  + UInt32.Parse(Array[60 + i * 10]);
                 CM.PositioningParameter[i].StartSpeed = UInt16.Parse(Array[62 + i * 10]);
                 CM.PositioningParameter[i].AccDeceTime = UInt16.Parse(Array[63 + i * 10]);
-                CM.PositioningParameter[i].Speed = UInt32.Parse(Array[64 + i * 10]) * 65536 + UInt32.Parse(Array[65 + i * 10]);
+                CM.PositioningParameter[i].Speed = UInt32.Parse(Array[65 + i * 10]) * 65536 + UInt32.Parse(Array[64 + i * 10]);
                 CM.PositioningParameter[i].Mode = UInt16.Parse(Array[66 + i * 10]);
                 CM.PositioningParameter[i].StopSensor = UInt16.Parse(Array[67 + i * 10]);
             }
