@@ -9,7 +9,6 @@ namespace KVStat
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmKVStat());
         }
     }
