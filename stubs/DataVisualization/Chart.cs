@@ -88,13 +88,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPoint
     {
+        /// <summary>xValue is not kept: points are drawn in the order they were added.</summary>
         public DataPoint(double xValue, double yValue)
         {
-            XValue = xValue;
             YValues = new[] { yValue };
         }
 
-        public double XValue { get; set; }
         public double[] YValues { get; set; }
     }
 

@@ -163,7 +163,7 @@ namespace KvController
                 memory = cr;
                 start = number / 100 * 16 + number % 100;
             }
-            return memory != null && start < memory.Length;
+            return memory != null;
         }
 
         /// <summary>CM700 to CM706 follow this machine's clock.</summary>
