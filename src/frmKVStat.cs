@@ -1323,23 +1323,22 @@ namespace KVStat
             for(int i = 0; i < 40; i++)
             {
                 // The later timestamp goes first, so the merged rows stay in descending time
-                // order.
-                if(kvHL.CM.PowerOnLog[onLogCount] > kvHL.CM.PowerOffLog[offLogCount])
+                // order. Once one history has run out, the other fills the remaining rows.
+                if(onLogCount < 20 && (offLogCount == 20 || kvHL.CM.PowerOnLog[onLogCount] > kvHL.CM.PowerOffLog[offLogCount]))
                 {
                     dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOnLog[onLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                     dgvPowerOnLog.Rows[i].Cells[1].Value = "● ON";
-                    // The index stops at 19, the last of the 20 entries. Once one history runs
-                    // out, its last entry keeps being compared instead of reading past the end of
-                    // the array.
-                    if(onLogCount < 19)
+                    // The index reaches 20 once all 20 entries have been written, which marks the
+                    // history as run out.
+                    if(onLogCount < 20)
                     {
                         onLogCount++;
                     }
-                }else if(kvHL.CM.PowerOnLog[onLogCount] < kvHL.CM.PowerOffLog[offLogCount])
+                }else if(offLogCount < 20 && (onLogCount == 20 || kvHL.CM.PowerOnLog[onLogCount] < kvHL.CM.PowerOffLog[offLogCount]))
                 {
                     dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOffLog[offLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                     dgvPowerOnLog.Rows[i].Cells[1].Value = "〇 OFF";
-                    if (offLogCount < 19)
+                    if (offLogCount < 20)
                     {
                         offLogCount++;
                     }
@@ -1349,7 +1348,7 @@ namespace KVStat
                     {
                         dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOnLog[onLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                         dgvPowerOnLog.Rows[i].Cells[1].Value = "ON";
-                        if (onLogCount < 19)
+                        if (onLogCount < 20)
                         {
                             onLogCount++;
                         }
@@ -1357,7 +1356,7 @@ namespace KVStat
                     {
                         dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOffLog[offLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                         dgvPowerOnLog.Rows[i].Cells[1].Value = "OFF";
-                        if (offLogCount < 19)
+                        if (offLogCount < 20)
                         {
                             offLogCount++;
                         }

@@ -68,6 +68,18 @@ namespace KVStat.Tests
                 Write("CM1701", "1");
                 Write("CR3213", "1");
                 Write("CR3905", "1");
+                // Twenty ON and twenty OFF entries, each ON an hour after the OFF beside it.
+                string on = "", off = "";
+                for (int i = 0; i < 20; i++)
+                {
+                    on += " 2312 " + (28 - i) + " 12 0 0";
+                    off += " 2312 " + (28 - i) + " 11 0 0";
+                }
+                KvHostLink link = new KvHostLink();
+                link.Connect("127.0.0.1");
+                link.Writes("CM1900", 100, on.Trim());
+                link.Writes("CM5000", 100, off.Trim());
+                link.Close();
                 Find<TextBox>(form, "txtTargetIp").Text = "127.0.0.1";
                 Find<Button>(form, "btnConnect").PerformClick();
 
@@ -81,6 +93,11 @@ namespace KVStat.Tests
                 Assert.Equal(Color.Red, Find<Label>(form, "lblError").BackColor);
                 Assert.Equal(SystemColors.Control, Find<Label>(form, "lblAlarm").BackColor);
                 Assert.Equal("70000", Find<DataGridView>(form, "dgvPlcInfo").Rows[27].Cells[1].Value);
+                DataGridView power = Find<DataGridView>(form, "dgvPowerOnLog");
+                Assert.Equal("2023/12/28 12:00:00", power.Rows[0].Cells[0].Value);
+                Assert.Equal("2023/12/09 12:00:00", power.Rows[38].Cells[0].Value);
+                Assert.Equal("2023/12/09 11:00:00", power.Rows[39].Cells[0].Value);
+                Assert.Equal("〇 OFF", power.Rows[39].Cells[1].Value);
                 Assert.Equal(Color.Yellow, Find<Button>(form, "btnConnect").BackColor);
                 Assert.False(Find<TextBox>(form, "txtTargetIp").Enabled);
                 Assert.False(Find<ComboBox>(form, "cmbSrcIP").Enabled);
