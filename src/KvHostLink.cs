@@ -41,8 +41,9 @@ namespace KVStat
 
         void IDisposable.Dispose()
         {
-            // Close runs only while a TCP connection is up. A UDP client is left as it is here.
-            if (tcp != null && tcp.Connected) { Close(); }
+            // Close closes whichever client was opened, UDP or TCP, whether or not the peer is
+            // still there.
+            Close();
         }
 
         /// <summary>
@@ -80,10 +81,11 @@ namespace KVStat
             if (useTcp)
             {
                 tcp = new TcpClient();
-                // ConnectAsync is waited for at most 1000 ms. A late connect leaves the TcpClient
-                // undisposed and still trying in the background.
+                // ConnectAsync is waited for at most 1000 ms. A late connect closes the TcpClient,
+                // which ends the attempt.
                 if (!tcp.ConnectAsync(TargetIp, TargetPort).Wait(1000))  // 1000ms=1sec
                 {        
+                    tcp.Close();
                     // Error 10060 is the socket "connection timed out" code. A slow connect
                     // therefore reaches the caller as the same exception type as a socket timeout.
                     throw (new SocketException(10060));             // Connection timed out
@@ -125,8 +127,8 @@ namespace KVStat
             if (tcp != null)
             {
                 // The stream is closed before the client. ns is set only after a successful TCP
-                // connect, so this assumes Connect completed.
-                ns.Close();     // TCPならストリームと
+                // connect, so after a failed one only the client is closed.
+                ns?.Close();    // TCPならストリームと
                 tcp.Close();    // TCPソケットをクローズ
             }
         }
@@ -187,18 +189,19 @@ namespace KVStat
             {
                 ns.Write(cmd, 0, cmd.Length);   // ストリームに対して送信準備完了のコマンドを書く
                 ns.ReadTimeout = 1000;          // 受信側のタイムアウトを1秒に設定する
-                // The loop keeps reading while bytes are already buffered. A zero-length read
-                // means the peer closed the connection, and then the loop stops with whatever was
-                // collected.
+                // The loop keeps reading until the reply's closing LF has arrived. A zero-length
+                // read means the peer closed the connection, and then the loop stops with whatever
+                // was collected.
                 do
                 {
                     int tcpRcvLen = ns.Read(buf, 0, buf.Length);  // コマンドの受信処理
                     if (tcpRcvLen == 0)
                         break;
                     ms.Write(buf, 0, tcpRcvLen);
-                } while (ns.DataAvailable);
-                // rtn stays null when nothing was received.
+                } while (ms.GetBuffer()[ms.Length - 1] != '\n');
+                // A connection closed before any reply raises error 10054, "connection reset".
                 if (ms.Length > 0) rtn = ms.ToArray();
+                else throw new SocketException(10054);
             }
             catch (SocketException)
             {

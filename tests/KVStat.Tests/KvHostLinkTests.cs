@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using KvController;
 using Xunit;
 
@@ -50,6 +53,43 @@ namespace KVStat.Tests
                 Assert.Contains("E0", Assert.Throws<KvHostLinkException>(() => link.Read("CM9999")).Message);
                 link.Close();
             }
+        }
+
+        [Fact]
+        public async Task TcpReplyInTwoPiecesIsReadWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 8501);
+            listener.Start();
+            Task server = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.Read(new byte[64], 0, 64);
+                    stream.Write(Encoding.ASCII.GetBytes("1 2 "), 0, 4);
+                    Thread.Sleep(300);
+                    stream.Write(Encoding.ASCII.GetBytes("3\r\n"), 0, 3);
+                }
+            });
+            try
+            {
+                KvHostLink link = Connect(true);
+                Assert.Equal("1 2 3\r\n", link.Reads("CM200", 3));
+                link.Close();
+                await server;
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void CloseAfterAFailedTcpConnect()
+        {
+            KvHostLink link = new KvHostLink();
+            Assert.ThrowsAny<Exception>(() => link.Connect("127.0.0.1", true));
+            link.Close();
         }
 
         [Fact]
