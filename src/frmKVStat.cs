@@ -1330,36 +1330,24 @@ namespace KVStat
                     dgvPowerOnLog.Rows[i].Cells[1].Value = "● ON";
                     // The index reaches 20 once all 20 entries have been written, which marks the
                     // history as run out.
-                    if(onLogCount < 20)
-                    {
-                        onLogCount++;
-                    }
+                    onLogCount++;
                 }else if(offLogCount < 20 && (onLogCount == 20 || kvHL.CM.PowerOnLog[onLogCount] < kvHL.CM.PowerOffLog[offLogCount]))
                 {
                     dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOffLog[offLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                     dgvPowerOnLog.Rows[i].Cells[1].Value = "〇 OFF";
-                    if (offLogCount < 20)
-                    {
-                        offLogCount++;
-                    }
+                    offLogCount++;
                 }else
                 {
                     if(onLogCount > offLogCount)
                     {
                         dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOnLog[onLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                         dgvPowerOnLog.Rows[i].Cells[1].Value = "ON";
-                        if (onLogCount < 20)
-                        {
-                            onLogCount++;
-                        }
+                        onLogCount++;
                     }else
                     {
                         dgvPowerOnLog.Rows[i].Cells[0].Value = kvHL.CM.PowerOffLog[offLogCount].ToString("yyyy/MM/dd HH:mm:ss");
                         dgvPowerOnLog.Rows[i].Cells[1].Value = "OFF";
-                        if (offLogCount < 20)
-                        {
-                            offLogCount++;
-                        }
+                        offLogCount++;
                     }
                 }
             }
