@@ -715,10 +715,10 @@ namespace KVStat
                 }
                 else
                 {
-                    // Pushes 120 zeros on every connect. On the first tick SetChart drops the
-                    // oldest entries down to MAX_HISTORY, so the trend restarts as a flat line.
+                    // Pushes MAX_HISTORY zeros on every connect. On the first tick SetChart drops
+                    // the oldest entries down to MAX_HISTORY, so the trend restarts as a flat line.
                     // Samples from a previous session are pushed out.
-                    for (int i = 0; i < 120; i++)
+                    for (int i = 0; i < MAX_HISTORY; i++)
                     {
                         aveHistory.Enqueue(0);
                     }
