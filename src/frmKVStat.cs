@@ -817,19 +817,19 @@ namespace KVStat
             lblAlarm.BackColor = (kvHL.CR.Alarm) ? Color.Orange : SystemColors.Control;
 
             // Scan time
-            lblCycleTimeAve.Text = ((float)(kvHL.CM.ScanTime) / 100.0).ToString("0.00");
-            lblCycleTimeMin.Text = ((float)(kvHL.CM.ScanTimeMin) / 100.0).ToString("0.00");
-            lblCycleTimeMax.Text = ((float)(kvHL.CM.ScanTimeMax) / 100.0).ToString("0.00"); 
+            lblCycleTimeAve.Text = (kvHL.CM.ScanTime / 100.0).ToString("0.00");
+            lblCycleTimeMin.Text = (kvHL.CM.ScanTimeMin / 100.0).ToString("0.00");
+            lblCycleTimeMax.Text = (kvHL.CM.ScanTimeMax / 100.0).ToString("0.00"); 
 
             // Rows 0–7 here must stay in the same order as the rows added in DgvScanInitialize.
             dgvScan.Rows[0].Cells[1].Value = kvHL.CM.FreeRunCounter.ToString();
-            dgvScan.Rows[1].Cells[1].Value = ((float)kvHL.CM.ConstantCycleModuleTime / 100.0).ToString("0.00");
-            dgvScan.Rows[2].Cells[1].Value = ((float)kvHL.CM.ConstantCycleModuleTimeMax / 100.0).ToString("0.00");
-            dgvScan.Rows[3].Cells[1].Value = ((float)kvHL.CM.ScanTimeSetting / 100.0).ToString("0.00");
-            dgvScan.Rows[4].Cells[1].Value = ((float)kvHL.CM.ScanTimeExceeds / 100.0).ToString("0.00");
-            dgvScan.Rows[5].Cells[1].Value = ((float)kvHL.CM.EndProcessingTime / 100.0).ToString("0.00");
-            dgvScan.Rows[6].Cells[1].Value = ((float)kvHL.CM.EndProcessingTimeSetting / 100.0).ToString("0.00");
-            dgvScan.Rows[7].Cells[1].Value = ((float)kvHL.CM.EndProcessingTimeExceeds / 100.0).ToString("0.00");
+            dgvScan.Rows[1].Cells[1].Value = (kvHL.CM.ConstantCycleModuleTime / 100.0).ToString("0.00");
+            dgvScan.Rows[2].Cells[1].Value = (kvHL.CM.ConstantCycleModuleTimeMax / 100.0).ToString("0.00");
+            dgvScan.Rows[3].Cells[1].Value = (kvHL.CM.ScanTimeSetting / 100.0).ToString("0.00");
+            dgvScan.Rows[4].Cells[1].Value = (kvHL.CM.ScanTimeExceeds / 100.0).ToString("0.00");
+            dgvScan.Rows[5].Cells[1].Value = (kvHL.CM.EndProcessingTime / 100.0).ToString("0.00");
+            dgvScan.Rows[6].Cells[1].Value = (kvHL.CM.EndProcessingTimeSetting / 100.0).ToString("0.00");
+            dgvScan.Rows[7].Cells[1].Value = (kvHL.CM.EndProcessingTimeExceeds / 100.0).ToString("0.00");
 
             // received text
             lblReceivedTextCount.Text = kvHL.CM.ReceivedTextCount.ToString();
@@ -1364,8 +1364,8 @@ namespace KVStat
         {
             // ScanTime and ScanTimeMax are raw counts in hundredths. For example, 347 becomes 3.47
             // on the chart.
-            double cycleTimeValue = (double)kvHL.CM.ScanTime / 100.0;
-            double cycleTimeMax = (double)kvHL.CM.ScanTimeMax / 100.0;
+            double cycleTimeValue = kvHL.CM.ScanTime / 100.0;
+            double cycleTimeMax = kvHL.CM.ScanTimeMax / 100.0;
             aveHistory.Enqueue(cycleTimeValue);
             // 履歴オーバーしたら削除
             while( aveHistory.Count > MAX_HISTORY)
@@ -1379,7 +1379,7 @@ namespace KVStat
             // touches the top edge. The maximum comes from the controller's ScanTimeMax, not from
             // the queued samples.
             int maxScanTime = (int)cycleTimeMax + 1;
-            chart1.ChartAreas[0].AxisY.Maximum = (double)maxScanTime;
+            chart1.ChartAreas[0].AxisY.Maximum = maxScanTime;
 
             // Points are rebuilt from scratch each tick instead of shifted. This keeps the series
             // exactly equal to the queue contents and order.
