@@ -60,10 +60,8 @@ namespace KVStat
             EnableDoubleBuffering(dgvPosition);
             EnableDoubleBuffering(dgvErrorLog);
             EnableDoubleBuffering(dgvPowerOnLog);
-            string srcIp = Properties.Settings.Default.SrcIp;
-            string target = Properties.Settings.Default.TargetIp;
-            cmbSrcIP.Text = srcIp;
-            txtTargetIp.Text = target;
+            cmbSrcIP.Text = Properties.Settings.Default.SrcIp;
+            txtTargetIp.Text = Properties.Settings.Default.TargetIp;
 
             // Listing the local addresses clears the drop-down items. The saved source address is
             // put in the text first, and srcIpAddress is read only afterwards.
@@ -810,8 +808,7 @@ namespace KVStat
 
             kvHL.RefreshCR();
             kvHL.RefreshCM();
-            DateTime dt = kvHL.Clock();
-            lblPlcCalender.Text = dt.ToString("yyyy/MM/dd HH:mm:ss");
+            lblPlcCalender.Text = kvHL.Clock().ToString("yyyy/MM/dd HH:mm:ss");
             lblWithMemoryCard.BackColor = (kvHL.CR.WithMemoryCard) ? Color.Lime : SystemColors.Control;
             lblError.BackColor = (kvHL.CR.Error) ? Color.Red : SystemColors.Control;
             lblAlarm.BackColor = (kvHL.CR.Alarm) ? Color.Orange : SystemColors.Control;
