@@ -144,21 +144,13 @@ namespace KVStat
             // One receive returns exactly one datagram, and any part longer than 4096 bytes is
             // lost.
             byte[] buf = new byte[4096];
-            int udpRcvLen = 0;
 
             sbMes.Append("[UDP]-> " + BitConverter.ToString(cmd) + "\r\n");
 
             udp.Send(cmd, cmd.Length);
 
-            try
-            {
-                udp.Client.ReceiveTimeout = 1000;
-                udpRcvLen = udp.Client.Receive(buf);
-            }
-            catch (SocketException)
-            {
-                throw;
-            }
+            udp.Client.ReceiveTimeout = 1000;
+            int udpRcvLen = udp.Client.Receive(buf);
 
             byte[] rtn = new byte[udpRcvLen];
             Array.Copy(buf, 0, rtn, 0, udpRcvLen);
@@ -202,10 +194,6 @@ namespace KVStat
                 // A connection closed before any reply raises error 10054, "connection reset".
                 if (ms.Length > 0) rtn = ms.ToArray();
                 else throw new SocketException(10054);
-            }
-            catch (SocketException)
-            {
-                throw;
             }
             finally
             {
@@ -306,10 +294,9 @@ namespace KVStat
 
         public string ReadPlcModel()
         {
-            byte[] rcv = null;
             string 機種;
 
-            rcv = SendCommand(Encoding.ASCII.GetBytes("?k\r"));
+            byte[] rcv = SendCommand(Encoding.ASCII.GetBytes("?k\r"));
             // The last two bytes (CR/LF) are dropped, so the bare code can be compared. A reply
             // shorter than 2 bytes makes Substring throw.
             string kv = Encoding.ASCII.GetString(rcv).Substring(0, rcv.Length - 2);
@@ -366,9 +353,7 @@ namespace KVStat
 
         public string ReadMode()
         {
-            byte[] rcv = null;
-
-            rcv = SendCommand(Encoding.ASCII.GetBytes("?M\r"));
+            byte[] rcv = SendCommand(Encoding.ASCII.GetBytes("?M\r"));
             // Only the first character is checked. "1" means RUN, and any other reply is reported
             // as PROGRAM.
             string modeArray = Encoding.ASCII.GetString(rcv).Substring(0, 1);
@@ -405,9 +390,7 @@ namespace KVStat
             string ret = Reads("CR0", 176);
             // Index k is the k-th word after CR0. The last element still carries the trailing
             // CR/LF of the reply, so only indexes below 175 are safe to compare against "1".
-            string[] Array = ret.Substring(0, ret.Length).Split(' ');
-            string[] Array2;
-            string[] Array3;
+            string[] Array = ret.Split(' ');
 
             // Each of the 10 logging channels takes a 16-word block. Channel i starts at i*16, so
             // channel 2 starts at word 32. Offsets 6, 7, 14 and 15 of each block are not read.
@@ -447,7 +430,7 @@ namespace KVStat
             // Array2[k] is the k-th word after CR2000. Both counter blocks and the flags after
             // them depend on this fixed offset.
             ret = Reads("CR2000", 160);
-            Array2 = ret.Split(' ');
+            string[] Array2 = ret.Split(' ');
 
             CR.CTH[0] = new sCTH();
             CR.CTH[0].CTC[0] = new sCTC();
@@ -545,7 +528,7 @@ namespace KVStat
 
             // Array3[k] is the k-th word after CR3000.
             ret = Reads("CR3000", 160);
-            Array3 = ret.Split(' ');
+            string[] Array3 = ret.Split(' ');
 
             // Each axis takes a 16-word block. Axis 1 starts at word 16, and offsets 14 and 15 are
             // not read.
@@ -622,13 +605,10 @@ namespace KVStat
 
         public void RefreshCM()
         {
-            string ret = null;
-            string[] Array = null;
-
             // Thirty words from CM0700 are read. Words 0 to 5 are the calendar, and the year is an
             // offset from 2000.
-            ret = Reads("CM0700", 30);
-            Array = ret.Split(' ');    // スペースを区切りにして配列に区切る
+            string ret = Reads("CM0700", 30);
+            string[] Array = ret.Split(' ');    // スペースを区切りにして配列に区切る
             CM.Calender = new DateTime(2000 + Int32.Parse(Array[0]), Int32.Parse(Array[1]), Int32.Parse(Array[2]), Int32.Parse(Array[3]), Int32.Parse(Array[4]), Int32.Parse(Array[5]));
             // A 32-bit value is built from two words, with the low word at the lower index. For
             // example, Array[8]=5 and Array[9]=1 give 1*65536 + 5 = 65541. UInt32.Parse also
