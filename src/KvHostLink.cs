@@ -248,14 +248,14 @@ namespace KVStat
         /// <summary>
         /// 指定したアドレスから指定した個数分のデータをワード転送で読み出す
         /// </summary>
-        /// <param name="Asddreses">先頭デバイスのアドレス</param>
+        /// <param name="Address">先頭デバイスのアドレス</param>
         /// <param name="size">要求するデータのサイズ</param>
         /// <returns></returns>
-        public string Reads(string Asddreses, int size)
+        public string Reads(string Address, int size)
         {
             // RDS returns `size` words separated by spaces in one reply. Callers split on ' ' and
             // index the words from 0.
-            string command = "RDS " + Asddreses + " " + size.ToString() + "\r";
+            string command = "RDS " + Address + " " + size.ToString() + "\r";
             byte[] sendCommand = System.Text.Encoding.ASCII.GetBytes(command);
             byte[] ret = SendCommand(sendCommand);
             return (Encoding.ASCII.GetString(ret));
@@ -356,8 +356,8 @@ namespace KVStat
             byte[] rcv = SendCommand(Encoding.ASCII.GetBytes("?M\r"));
             // Only the first character is checked. "1" means RUN, and any other reply is reported
             // as PROGRAM.
-            string modeArray = Encoding.ASCII.GetString(rcv).Substring(0, 1);
-            if (modeArray == "1")
+            string mode = Encoding.ASCII.GetString(rcv).Substring(0, 1);
+            if (mode == "1")
             {
                 return ("RUN");
             }
@@ -472,7 +472,7 @@ namespace KVStat
             CR.FixedScanningTime = (Array2[51] == "1") ? true : false;
             CR.ScanningTimeSettings_CaseOfOverFlow = (Array2[52] == "1") ? true : false;
             CR.SetInputTimeConstant = (Array2[53] == "1") ? true : false;
-            CR.BackupBatteryAbnorma = (Array2[54] == "1") ? true : false;
+            CR.BackupBatteryAbnormal = (Array2[54] == "1") ? true : false;
             CR.ClearScanTime = (Array2[55] == "1") ? true : false;
             CR.SetEndProcessingTime = (Array2[56] == "1") ? true : false;
             CR.ForcedSwitchingVTMenu = (Array2[61] == "1") ? true : false;
@@ -566,7 +566,7 @@ namespace KVStat
 
             CR.FollowUpMemoryCardUsing = (Array3[42] == "1") ? true : false;
             CR.UseMemoryCard = (Array3[43] == "1") ? true : false;
-            CR.MmeoryCardIDComplete = (Array3[44] == "1") ? true : false;
+            CR.MemoryCardIDComplete = (Array3[44] == "1") ? true : false;
             CR.WithMemoryCard = (Array3[45] == "1") ? true : false;
             CR.ExecuteCommandMemoryCard = (Array3[46] == "1") ? true : false;
             CR.MemoryCardWriteProtection = (Array3[47] == "1") ? true : false;
@@ -692,50 +692,50 @@ namespace KVStat
             // Each character word holds two bytes, with the high byte first. For example, 16706
             // becomes bytes 65 and 66 (16706/256 and 16706%256). Twelve words give the 24 bytes
             // decoded below.
-            byte[] arrayCD = new byte[24];
+            byte[] userMessage2Bytes = new byte[24];
             for(int i = 0; i < 12; i++)
             {
                 UInt16 CD = UInt16.Parse(Array[241 + i]);      // キャラクタデータで取得する
-                arrayCD[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                arrayCD[i * 2 + 1] = (byte)(CD % 256);
+                userMessage2Bytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                userMessage2Bytes[i * 2 + 1] = (byte)(CD % 256);
             }
             // Bytes above 127 decode as '?' under ASCII, and zero padding stays in the string as
             // '\0' characters.
-            CM.AccessWindowUserMessage2 = System.Text.Encoding.ASCII.GetString(arrayCD, 0, 24);
+            CM.AccessWindowUserMessage2 = System.Text.Encoding.ASCII.GetString(userMessage2Bytes, 0, 24);
             CM.AccessWindowDisabled = UInt16.Parse(Array[258]);
             
             // Sixteen character words from word 260 give 32 bytes, split high byte first.
-            byte[] arrayCD2 = new byte[32];
+            byte[] projectNameBytes = new byte[32];
             for (int i = 0; i < 16; i++)
             {
                 UInt16 CD = UInt16.Parse(Array[260 + i]);      // キャラクタデータで取得する
-                arrayCD2[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                arrayCD2[i * 2 + 1] = (byte)(CD % 256);
+                projectNameBytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                projectNameBytes[i * 2 + 1] = (byte)(CD % 256);
             }
 
-            CM.LDProjectName = Encoding.ASCII.GetString(arrayCD2, 0, 32);
+            CM.LDProjectName = Encoding.ASCII.GetString(projectNameBytes, 0, 32);
 
             // Six character words from word 277 give 12 bytes.
-            byte[] arrayCD3 = new byte[12];
+            byte[] awProjectNameBytes = new byte[12];
             for (int i = 0; i < 6; i++)
             {
                 UInt16 CD = UInt16.Parse(Array[277 + i]);      // キャラクタデータで取得する
-                arrayCD3[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                arrayCD3[i * 2 + 1] = (byte)(CD % 256);
+                awProjectNameBytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                awProjectNameBytes[i * 2 + 1] = (byte)(CD % 256);
             }
 
-            CM.AccessWindowDisplayProjectName = Encoding.ASCII.GetString(arrayCD3, 0, 12);
+            CM.AccessWindowDisplayProjectName = Encoding.ASCII.GetString(awProjectNameBytes, 0, 12);
 
             // Ten character words from word 284 give 20 bytes.
-            byte[] array4 = new byte[20];
+            byte[] bluetoothIdBytes = new byte[20];
             for (int i = 0; i < 10; i++)
             {
                 UInt16 CD = UInt16.Parse(Array[284 + i]);      // キャラクタデータで取得する
-                array4[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                array4[i * 2 + 1] = (byte)(CD % 256);
+                bluetoothIdBytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                bluetoothIdBytes[i * 2 + 1] = (byte)(CD % 256);
             }
 
-            CM.BluetoothDeviceID = Encoding.ASCII.GetString(array4, 0, 20);
+            CM.BluetoothDeviceID = Encoding.ASCII.GetString(bluetoothIdBytes, 0, 20);
             CM.AWInitialEnable = UInt16.Parse(Array[300]);
             CM.AWInitialDeviceType = UInt16.Parse(Array[301]);
             // 32-bit values, low word first, as in the counter block.
@@ -915,15 +915,15 @@ namespace KVStat
 
             // The buffer is 2000 bytes but only bytes 0 to 1997 are filled from words. Byte 1998
             // stays 0 and ends up in the 1999 bytes decoded below.
-            byte[] array = new byte[2000];                                  // 配列を作成して文字列をASCIIに変換して配列に格納する
+            byte[] receivedTextBytes = new byte[2000];                                  // 配列を作成して文字列をASCIIに変換して配列に格納する
             for (int i = 0; i < 999; i++)
             {
                 // Character words split high byte first. For example, 16706 gives 65 and 66.
                 UInt16 CD = UInt16.Parse(Array[i]);      // キャラクタデータで取得する
-                array[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                array[i * 2 + 1] = (byte)(CD % 256);
+                receivedTextBytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                receivedTextBytes[i * 2 + 1] = (byte)(CD % 256);
             }
-            CM.ReceivedText = System.Text.Encoding.ASCII.GetString(array, 0, 1999);
+            CM.ReceivedText = System.Text.Encoding.ASCII.GetString(receivedTextBytes, 0, 1999);
 
 
             // 送信文字テキスト
@@ -933,14 +933,14 @@ namespace KVStat
             // high byte first.
             ret = Reads("CM4001", 500) + " " + Reads("CM4501", 499);
             Array = ret.Split(' ');
-            byte[] array2 = new byte[2000];
+            byte[] sendTextBytes = new byte[2000];
             for (int i = 0; i < 999; i++)
             {
                 UInt16 CD = UInt16.Parse(Array[i]);      // キャラクタデータで取得する
-                array2[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
-                array2[i * 2 + 1] = (byte)(CD % 256);
+                sendTextBytes[i * 2] = (byte)(CD / 256);             // 分割して配列に格納する
+                sendTextBytes[i * 2 + 1] = (byte)(CD % 256);
             }
-            CM.SendText = System.Text.Encoding.ASCII.GetString(array2, 0, 1999);
+            CM.SendText = System.Text.Encoding.ASCII.GetString(sendTextBytes, 0, 1999);
 
             //パワーオフログ
             ret = Reads("CM5000", 177);

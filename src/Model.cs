@@ -99,7 +99,7 @@ namespace KVStat
         public bool FixedScanningTime { get; set; }
         public bool ScanningTimeSettings_CaseOfOverFlow { get; set; }
         public bool SetInputTimeConstant { get; set; }
-        public bool BackupBatteryAbnorma { get; set; }
+        public bool BackupBatteryAbnormal { get; set; }
         public bool ClearScanTime { get; set; }
         public bool SetEndProcessingTime { get; set; }
         public bool ForcedSwitchingVTMenu { get; set; }
@@ -110,7 +110,7 @@ namespace KVStat
         public bool UserMessageDisplay2 { get; set; }
         public bool FollowUpMemoryCardUsing { get; set; }
         public bool UseMemoryCard { get; set; }
-        public bool MmeoryCardIDComplete { get; set; }
+        public bool MemoryCardIDComplete { get; set; }
         public bool WithMemoryCard { get; set; }
         public bool ExecuteCommandMemoryCard { get; set; }
         public bool MemoryCardWriteProtection { get; set; }

@@ -861,7 +861,7 @@ namespace KVStat
             dgvPlcInfoCR.Rows[3].Cells[1].Style.BackColor = (kvHL.CR.FixedScanningTime) ? Color.Lime : SystemColors.Control;
             dgvPlcInfoCR.Rows[4].Cells[1].Style.BackColor = (kvHL.CR.ScanningTimeSettings_CaseOfOverFlow) ? Color.Lime : SystemColors.Control;
             dgvPlcInfoCR.Rows[5].Cells[1].Style.BackColor = (kvHL.CR.SetInputTimeConstant) ? Color.Lime : SystemColors.Control;
-            dgvPlcInfoCR.Rows[6].Cells[1].Style.BackColor = (kvHL.CR.BackupBatteryAbnorma) ? Color.Lime : SystemColors.Control;
+            dgvPlcInfoCR.Rows[6].Cells[1].Style.BackColor = (kvHL.CR.BackupBatteryAbnormal) ? Color.Lime : SystemColors.Control;
             dgvPlcInfoCR.Rows[7].Cells[1].Style.BackColor = (kvHL.CR.ClearScanTime) ? Color.Lime : SystemColors.Control;
             dgvPlcInfoCR.Rows[8].Cells[1].Style.BackColor = (kvHL.CR.SetEndProcessingTime) ? Color.Lime : SystemColors.Control;
             dgvPlcInfoCR.Rows[9].Cells[1].Style.BackColor = (kvHL.CR.ForcedSwitchingVTMenu) ? Color.Lime : SystemColors.Control;
@@ -1102,35 +1102,35 @@ namespace KVStat
 
             // Reused buffer for the two counters' texts. Each mapping loop below overwrites both
             // entries before they are written to a row.
-            string[] sendStr = new string[2];
+            string[] cellText = new string[2];
             for(int i = 0; i < 2; i++)
             {
                 // Input mode codes 0–5 map to text. Any other code shows "--".
                 if (kvHL.CR.CTH[i].InputModeCTH == 0)
                 {
-                    sendStr[i] = "単層方向無し";
+                    cellText[i] = "単層方向無し";
                 }else if(kvHL.CR.CTH[i].InputModeCTH == 1)
                 {
-                    sendStr[i] = "単層方向あり";
+                    cellText[i] = "単層方向あり";
                 }else if(kvHL.CR.CTH[i].InputModeCTH == 2)
                 {
-                    sendStr[i] = "１逓倍";
+                    cellText[i] = "１逓倍";
                 }else if(kvHL.CR.CTH[i].InputModeCTH == 3)
                 {
-                    sendStr[i] = "２逓倍";
+                    cellText[i] = "２逓倍";
                 }else if(kvHL.CR.CTH[i].InputModeCTH == 4)
                 {
-                    sendStr[i] = "４逓倍";
+                    cellText[i] = "４逓倍";
                 }else if(kvHL.CR.CTH[i].InputModeCTH == 5)
                 {
-                    sendStr[i] = "２パルス";
+                    cellText[i] = "２パルス";
                 }else
                 {
-                    sendStr[i] = "--";
+                    cellText[i] = "--";
                 }
             }
-            dgvCTH.Rows[10].Cells[1].Value = sendStr[0];
-            dgvCTH.Rows[10].Cells[2].Value = sendStr[1];
+            dgvCTH.Rows[10].Cells[1].Value = cellText[0];
+            dgvCTH.Rows[10].Cells[2].Value = cellText[1];
 
             // 外部信号プリセット
             for (int i = 0; i < 2; i++)
@@ -1138,27 +1138,27 @@ namespace KVStat
                 // External preset codes 0–3 map to text. Any other code shows "--".
                 if (kvHL.CR.CTH[i].ExternalSignalPreset == 0)
                 {
-                    sendStr[i] = "未使用";
+                    cellText[i] = "未使用";
                 }
                 else if (kvHL.CR.CTH[i].ExternalSignalPreset == 1)
                 {
-                    sendStr[i] = "立上り";
+                    cellText[i] = "立上り";
                 }
                 else if (kvHL.CR.CTH[i].ExternalSignalPreset == 2)
                 {
-                    sendStr[i] = "立下り";
+                    cellText[i] = "立下り";
                 }
                 else if (kvHL.CR.CTH[i].ExternalSignalPreset == 3)
                 {
-                    sendStr[i] = "レベル";
+                    cellText[i] = "レベル";
                 }
                 else
                 {
-                    sendStr[i] = "--";
+                    cellText[i] = "--";
                 }
             }
-            dgvCTH.Rows[11].Cells[1].Value = sendStr[0];
-            dgvCTH.Rows[11].Cells[2].Value = sendStr[1];
+            dgvCTH.Rows[11].Cells[1].Value = cellText[0];
+            dgvCTH.Rows[11].Cells[2].Value = cellText[1];
 
 
             // カウント方式
@@ -1191,28 +1191,28 @@ namespace KVStat
                 // Input source codes 0–3 map to text. Any other code shows "しない".
                 if (kvHL.CR.CTH[i].Frequency_SetupInputSorce == 0)
                 {
-                    sendStr[i] = "単相方向なし";
+                    cellText[i] = "単相方向なし";
                 }
                 else if (kvHL.CR.CTH[i].Frequency_SetupInputSorce == 1)
                 {
-                    sendStr[i] = "単相方向あり";
+                    cellText[i] = "単相方向あり";
                 }
                 else if (kvHL.CR.CTH[i].Frequency_SetupInputSorce == 2)
                 {
-                    sendStr[i] = "2相1逓倍";
+                    cellText[i] = "2相1逓倍";
                 }
                 else if (kvHL.CR.CTH[i].Frequency_SetupInputSorce == 3)
                 {
-                    sendStr[i] = "2パルス";
+                    cellText[i] = "2パルス";
                 }
                 else
                 {
-                    sendStr[i] = "しない";
+                    cellText[i] = "しない";
                 }
             }
             // 入力設定
-            dgvCTH.Rows[18].Cells[1].Value = sendStr[0];
-            dgvCTH.Rows[18].Cells[2].Value = sendStr[1];
+            dgvCTH.Rows[18].Cells[1].Value = cellText[0];
+            dgvCTH.Rows[18].Cells[2].Value = cellText[1];
             // 単位
             dgvCTH.Rows[19].Cells[1].Value = (kvHL.CR.CTH[0].Frequency_HzRpmSwitching) ? "rpm" : "Hz" ;
             dgvCTH.Rows[19].Cells[2].Value = (kvHL.CR.CTH[1].Frequency_HzRpmSwitching) ? "rpm" : "Hz";
@@ -1381,10 +1381,10 @@ namespace KVStat
             // Points are rebuilt from scratch each tick instead of shifted. This keeps the series
             // exactly equal to the queue contents and order.
             chart1.Series[0].Points.Clear();
-            foreach(var its in aveHistory)
+            foreach(var scanTime in aveHistory)
             {
                 // Every point gets X = 0. Points are drawn in queue order, oldest on the left.
-                chart1.Series[0].Points.Add(new DataPoint(0, its));
+                chart1.Series[0].Points.Add(new DataPoint(0, scanTime));
             }
 
             
@@ -1443,9 +1443,9 @@ namespace KVStat
         private void ShowChart()
         {
             chart1.Series[0].Points.Clear();
-            foreach (var its in aveHistory)
+            foreach (var scanTime in aveHistory)
             {
-                chart1.Series[0].Points.Add(new DataPoint(0, its));
+                chart1.Series[0].Points.Add(new DataPoint(0, scanTime));
             }
         }
         #endregion
