@@ -390,217 +390,217 @@ namespace KVStat
             string ret = Reads("CR0", 176);
             // Index k is the k-th word after CR0. The last element still carries the trailing
             // CR/LF of the reply, so only indexes below 175 are safe to compare against "1".
-            string[] Array = ret.Split(' ');
+            string[] cr0 = ret.Split(' ');
 
             // Each of the 10 logging channels takes a 16-word block. Channel i starts at i*16, so
             // channel 2 starts at word 32. Offsets 6, 7, 14 and 15 of each block are not read.
             for (int i = 0; i < 10; i++)
             {
                 CR.Logging[i] = new sLogging();
-                CR.Logging[i].TracingExecution = (Array[i * 16 + 0] == "1") ? true : false;
-                CR.Logging[i].TracingOperation = (Array[i * 16 + 1] == "1") ? true : false;
-                CR.Logging[i].TracingFileWriteResult = (Array[i * 16 + 2] == "1") ? true : false;
-                CR.Logging[i].Alarm_BufferUnder50Percent = (Array[i * 16 + 3] == "1") ? true : false;
-                CR.Logging[i].RecordBufferOverflow = (Array[i * 16 + 4] == "1") ? true : false;
-                CR.Logging[i].TracingWriteRUN = (Array[i * 16 + 5] == "1") ? true : false;
-                CR.Logging[i].TracingError = (Array[i * 16 + 8] == "1") ? true : false;
-                CR.Logging[i].MemoryCardCapacityOverError = (Array[i * 16 + 9] == "1") ? true : false;
-                CR.Logging[i].DeviceTriggerSettingError = (Array[i * 16 + 10] == "1") ? true : false;
-                CR.Logging[i].TracingFileSaveTriggerMonitor = (Array[i * 16 + 11] == "1") ? true : false;
-                CR.Logging[i].TracingDataCaptureComplete = (Array[i * 16 + 12] == "1") ? true : false;
-                CR.Logging[i].TraceWriteSetting = (Array[i * 16 + 13] == "1") ? true : false;
+                CR.Logging[i].TracingExecution = (cr0[i * 16 + 0] == "1") ? true : false;
+                CR.Logging[i].TracingOperation = (cr0[i * 16 + 1] == "1") ? true : false;
+                CR.Logging[i].TracingFileWriteResult = (cr0[i * 16 + 2] == "1") ? true : false;
+                CR.Logging[i].Alarm_BufferUnder50Percent = (cr0[i * 16 + 3] == "1") ? true : false;
+                CR.Logging[i].RecordBufferOverflow = (cr0[i * 16 + 4] == "1") ? true : false;
+                CR.Logging[i].TracingWriteRUN = (cr0[i * 16 + 5] == "1") ? true : false;
+                CR.Logging[i].TracingError = (cr0[i * 16 + 8] == "1") ? true : false;
+                CR.Logging[i].MemoryCardCapacityOverError = (cr0[i * 16 + 9] == "1") ? true : false;
+                CR.Logging[i].DeviceTriggerSettingError = (cr0[i * 16 + 10] == "1") ? true : false;
+                CR.Logging[i].TracingFileSaveTriggerMonitor = (cr0[i * 16 + 11] == "1") ? true : false;
+                CR.Logging[i].TracingDataCaptureComplete = (cr0[i * 16 + 12] == "1") ? true : false;
+                CR.Logging[i].TraceWriteSetting = (cr0[i * 16 + 13] == "1") ? true : false;
             }
 
             // The real-time chart monitor uses the same 16-word layout as an 11th block, starting
             // at word 160 (10*16).
             CR.RealTimeChartMonitor = new sLogging();
-            CR.RealTimeChartMonitor.TracingExecution = (Array[160 + 0] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingOperation = (Array[160 + 1] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingFileWriteResult = (Array[160 + 2] == "1") ? true : false;
-            CR.RealTimeChartMonitor.Alarm_BufferUnder50Percent = (Array[160 + 3] == "1") ? true : false;
-            CR.RealTimeChartMonitor.RecordBufferOverflow = (Array[160 + 4] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingWriteRUN = (Array[160 + 5] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingError = (Array[160 + 8] == "1") ? true : false;
-            CR.RealTimeChartMonitor.MemoryCardCapacityOverError = (Array[160 + 9] == "1") ? true : false;
-            CR.RealTimeChartMonitor.DeviceTriggerSettingError = (Array[160 + 10] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingFileSaveTriggerMonitor = (Array[160 + 11] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TracingDataCaptureComplete = (Array[160 + 12] == "1") ? true : false;
-            CR.RealTimeChartMonitor.TraceWriteSetting = (Array[160 + 13] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingExecution = (cr0[160 + 0] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingOperation = (cr0[160 + 1] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingFileWriteResult = (cr0[160 + 2] == "1") ? true : false;
+            CR.RealTimeChartMonitor.Alarm_BufferUnder50Percent = (cr0[160 + 3] == "1") ? true : false;
+            CR.RealTimeChartMonitor.RecordBufferOverflow = (cr0[160 + 4] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingWriteRUN = (cr0[160 + 5] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingError = (cr0[160 + 8] == "1") ? true : false;
+            CR.RealTimeChartMonitor.MemoryCardCapacityOverError = (cr0[160 + 9] == "1") ? true : false;
+            CR.RealTimeChartMonitor.DeviceTriggerSettingError = (cr0[160 + 10] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingFileSaveTriggerMonitor = (cr0[160 + 11] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TracingDataCaptureComplete = (cr0[160 + 12] == "1") ? true : false;
+            CR.RealTimeChartMonitor.TraceWriteSetting = (cr0[160 + 13] == "1") ? true : false;
 
-            // Array2[k] is the k-th word after CR2000. Both counter blocks and the flags after
+            // cr2000[k] is the k-th word after CR2000. Both counter blocks and the flags after
             // them depend on this fixed offset.
             ret = Reads("CR2000", 160);
-            string[] Array2 = ret.Split(' ');
+            string[] cr2000 = ret.Split(' ');
 
             CR.CTH[0] = new sCTH();
             CR.CTH[0].CTC[0] = new sCTC();
-            CR.CTH[0].CTC[0].AutomaticResetCTH = (Array2[19] == "1") ? true : false;
-            CR.CTH[0].CTC[0].InhibitedOutput = (Array2[20] == "1") ? true : false;
-            CR.CTH[0].CTC[0].MatchOutputOff = (Array2[21] == "1") ? true : false;
-            CR.CTH[0].CTC[0].MatchOutputOn = (Array2[22] == "1") ? true : false;
-            CR.CTH[0].CTC[0].ReverseOutput = (Array2[23] == "1") ? true : false;
+            CR.CTH[0].CTC[0].AutomaticResetCTH = (cr2000[19] == "1") ? true : false;
+            CR.CTH[0].CTC[0].InhibitedOutput = (cr2000[20] == "1") ? true : false;
+            CR.CTH[0].CTC[0].MatchOutputOff = (cr2000[21] == "1") ? true : false;
+            CR.CTH[0].CTC[0].MatchOutputOn = (cr2000[22] == "1") ? true : false;
+            CR.CTH[0].CTC[0].ReverseOutput = (cr2000[23] == "1") ? true : false;
             CR.CTH[0].CTC[1] = new sCTC();
-            CR.CTH[0].CTC[1].InhibitedOutput = (Array2[24] == "1") ? true : false;
-            CR.CTH[0].CTC[1].MatchOutputOff = (Array2[25] == "1") ? true : false;
-            CR.CTH[0].CTC[1].MatchOutputOn = (Array2[26] == "1") ? true : false;
-            CR.CTH[0].CTC[1].ReverseOutput = (Array2[27] == "1") ? true : false;
-            CR.CTH[0].CTC[1].AutomaticResetCTH = (Array2[28] == "1") ? true : false;
+            CR.CTH[0].CTC[1].InhibitedOutput = (cr2000[24] == "1") ? true : false;
+            CR.CTH[0].CTC[1].MatchOutputOff = (cr2000[25] == "1") ? true : false;
+            CR.CTH[0].CTC[1].MatchOutputOn = (cr2000[26] == "1") ? true : false;
+            CR.CTH[0].CTC[1].ReverseOutput = (cr2000[27] == "1") ? true : false;
+            CR.CTH[0].CTC[1].AutomaticResetCTH = (cr2000[28] == "1") ? true : false;
             // Three flag words are packed into one mode value with the first word as bit 0. For
             // example, words 1,0,1 give 1 + 0*2 + 1*4 = 5. Convert.ToUInt32 throws if a word is
             // not numeric.
-            CR.CTH[0].InputModeCTH = Convert.ToUInt32(Array2[29]) + Convert.ToUInt32(Array2[30]) * 2 + Convert.ToUInt32(Array2[31]) * 4;
+            CR.CTH[0].InputModeCTH = Convert.ToUInt32(cr2000[29]) + Convert.ToUInt32(cr2000[30]) * 2 + Convert.ToUInt32(cr2000[31]) * 4;
 
             CR.CTH[1] = new sCTH();
             CR.CTH[1].CTC[0] = new sCTC();
-            CR.CTH[1].CTC[0].AutomaticResetCTH = (Array2[35] == "1") ? true : false;
-            CR.CTH[1].CTC[0].InhibitedOutput = (Array2[36] == "1") ? true : false;
-            CR.CTH[1].CTC[0].MatchOutputOff = (Array2[37] == "1") ? true : false;
-            CR.CTH[1].CTC[0].MatchOutputOn = (Array2[38] == "1") ? true : false;
-            CR.CTH[1].CTC[0].ReverseOutput = (Array2[39] == "1") ? true : false;
+            CR.CTH[1].CTC[0].AutomaticResetCTH = (cr2000[35] == "1") ? true : false;
+            CR.CTH[1].CTC[0].InhibitedOutput = (cr2000[36] == "1") ? true : false;
+            CR.CTH[1].CTC[0].MatchOutputOff = (cr2000[37] == "1") ? true : false;
+            CR.CTH[1].CTC[0].MatchOutputOn = (cr2000[38] == "1") ? true : false;
+            CR.CTH[1].CTC[0].ReverseOutput = (cr2000[39] == "1") ? true : false;
             CR.CTH[1].CTC[1] = new sCTC();
-            CR.CTH[1].CTC[1].InhibitedOutput = (Array2[40] == "1") ? true : false;
-            CR.CTH[1].CTC[1].MatchOutputOff = (Array2[41] == "1") ? true : false;
-            CR.CTH[1].CTC[1].MatchOutputOn = (Array2[42] == "1") ? true : false;
-            CR.CTH[1].CTC[1].ReverseOutput = (Array2[43] == "1") ? true : false;
-            CR.CTH[1].CTC[1].AutomaticResetCTH = (Array2[44] == "1") ? true : false;
+            CR.CTH[1].CTC[1].InhibitedOutput = (cr2000[40] == "1") ? true : false;
+            CR.CTH[1].CTC[1].MatchOutputOff = (cr2000[41] == "1") ? true : false;
+            CR.CTH[1].CTC[1].MatchOutputOn = (cr2000[42] == "1") ? true : false;
+            CR.CTH[1].CTC[1].ReverseOutput = (cr2000[43] == "1") ? true : false;
+            CR.CTH[1].CTC[1].AutomaticResetCTH = (cr2000[44] == "1") ? true : false;
             // Same three-bit packing as the first counter, taken from words 45 to 47.
-            CR.CTH[1].InputModeCTH = Convert.ToUInt32(Array2[45]) + Convert.ToUInt32(Array2[46]) * 2 + Convert.ToUInt32(Array2[47]) * 4;
+            CR.CTH[1].InputModeCTH = Convert.ToUInt32(cr2000[45]) + Convert.ToUInt32(cr2000[46]) * 2 + Convert.ToUInt32(cr2000[47]) * 4;
 
-            CR.ExternalOutputInhibited = (Array2[48] == "1") ? true : false;
-            CR.ExternalInputRefreshInhibited = (Array2[49] == "1") ? true : false;
-            CR.ExternalOutputInhibited_CaseOfBreak = (Array2[50] == "1") ? true : false;
-            CR.FixedScanningTime = (Array2[51] == "1") ? true : false;
-            CR.ScanningTimeSettings_CaseOfOverFlow = (Array2[52] == "1") ? true : false;
-            CR.SetInputTimeConstant = (Array2[53] == "1") ? true : false;
-            CR.BackupBatteryAbnormal = (Array2[54] == "1") ? true : false;
-            CR.ClearScanTime = (Array2[55] == "1") ? true : false;
-            CR.SetEndProcessingTime = (Array2[56] == "1") ? true : false;
-            CR.ForcedSwitchingVTMenu = (Array2[61] == "1") ? true : false;
-            CR.BatteryLessWorking = (Array2[63] == "1") ? true : false;
+            CR.ExternalOutputInhibited = (cr2000[48] == "1") ? true : false;
+            CR.ExternalInputRefreshInhibited = (cr2000[49] == "1") ? true : false;
+            CR.ExternalOutputInhibited_CaseOfBreak = (cr2000[50] == "1") ? true : false;
+            CR.FixedScanningTime = (cr2000[51] == "1") ? true : false;
+            CR.ScanningTimeSettings_CaseOfOverFlow = (cr2000[52] == "1") ? true : false;
+            CR.SetInputTimeConstant = (cr2000[53] == "1") ? true : false;
+            CR.BackupBatteryAbnormal = (cr2000[54] == "1") ? true : false;
+            CR.ClearScanTime = (cr2000[55] == "1") ? true : false;
+            CR.SetEndProcessingTime = (cr2000[56] == "1") ? true : false;
+            CR.ForcedSwitchingVTMenu = (cr2000[61] == "1") ? true : false;
+            CR.BatteryLessWorking = (cr2000[63] == "1") ? true : false;
 
             // Two flag words are packed as a two-bit value, first word as bit 0. For example, 0,1
             // gives 2.
-            CR.CTH[0].ExternalSignalPreset = Convert.ToUInt32(Array2[64]) + Convert.ToUInt32(Array2[65]) * 2;
-            CR.CTH[0].SelectCounterCode = (Array2[66] == "1") ? true : false;
-            CR.CTH[0].TestOverflow = (Array2[67] == "1") ? true : false;
-            CR.CTH[1].ExternalSignalPreset = Convert.ToUInt32(Array2[68]) + Convert.ToUInt32(Array2[69]) * 2;
-            CR.CTH[1].SelectCounterCode = (Array2[70] == "1") ? true : false;
-            CR.CTH[1].TestOverflow = (Array2[71] == "1") ? true : false;
+            CR.CTH[0].ExternalSignalPreset = Convert.ToUInt32(cr2000[64]) + Convert.ToUInt32(cr2000[65]) * 2;
+            CR.CTH[0].SelectCounterCode = (cr2000[66] == "1") ? true : false;
+            CR.CTH[0].TestOverflow = (cr2000[67] == "1") ? true : false;
+            CR.CTH[1].ExternalSignalPreset = Convert.ToUInt32(cr2000[68]) + Convert.ToUInt32(cr2000[69]) * 2;
+            CR.CTH[1].SelectCounterCode = (cr2000[70] == "1") ? true : false;
+            CR.CTH[1].TestOverflow = (cr2000[71] == "1") ? true : false;
 
-            CR.CTH[0].InhibitedPreset = (Array2[72] == "1") ? true : false;
-            CR.CTH[1].InhibitedPreset = (Array2[73] == "1") ? true : false;
+            CR.CTH[0].InhibitedPreset = (cr2000[72] == "1") ? true : false;
+            CR.CTH[1].InhibitedPreset = (cr2000[73] == "1") ? true : false;
 
-            CR.CTH[0].InternalStartupRelay = (Array2[74] == "1") ? true : false;
-            CR.CTH[1].InternalStartupRelay = (Array2[75] == "1") ? true : false;
+            CR.CTH[0].InternalStartupRelay = (cr2000[74] == "1") ? true : false;
+            CR.CTH[1].InternalStartupRelay = (cr2000[75] == "1") ? true : false;
 
-            CR.CTH[0].ChangingDirection = (Array2[76] == "1") ? true : false;
-            CR.CTH[1].ChangingDirection = (Array2[77] == "1") ? true : false;
+            CR.CTH[0].ChangingDirection = (cr2000[76] == "1") ? true : false;
+            CR.CTH[1].ChangingDirection = (cr2000[77] == "1") ? true : false;
 
-            CR.CTH[0].Frequency_ExternalOutputDisabled = (Array2[80] == "1") ? true : false;
+            CR.CTH[0].Frequency_ExternalOutputDisabled = (cr2000[80] == "1") ? true : false;
             // Two-bit input source value, packed like ExternalSignalPreset.
-            CR.CTH[0].Frequency_SetupInputSorce = Convert.ToUInt32(Array2[81]) + Convert.ToUInt32(Array2[82]) * 2;
-            CR.CTH[0].Frequency_HzRpmSwitching = (Array2[83] == "1") ? true : false;
-            CR.CTH[0].Frequency_UseUpdateRotationSpeed = (Array2[84] == "1") ? true : false;
-            CR.CTH[0].ComparatorMatchingOutputRelaySwitch = (Array2[85] == "1") ? true : false;
-            CR.CTH[0].DisignateFrequencyOutput = (Array2[86] == "1") ? true : false;
-            CR.CTH[0].FrequencyPulseOutputError = (Array2[87] == "1") ? true : false;
+            CR.CTH[0].Frequency_SetupInputSorce = Convert.ToUInt32(cr2000[81]) + Convert.ToUInt32(cr2000[82]) * 2;
+            CR.CTH[0].Frequency_HzRpmSwitching = (cr2000[83] == "1") ? true : false;
+            CR.CTH[0].Frequency_UseUpdateRotationSpeed = (cr2000[84] == "1") ? true : false;
+            CR.CTH[0].ComparatorMatchingOutputRelaySwitch = (cr2000[85] == "1") ? true : false;
+            CR.CTH[0].DisignateFrequencyOutput = (cr2000[86] == "1") ? true : false;
+            CR.CTH[0].FrequencyPulseOutputError = (cr2000[87] == "1") ? true : false;
 
-            CR.CTH[1].Frequency_ExternalOutputDisabled = (Array2[88] == "1") ? true : false;
-            CR.CTH[1].Frequency_SetupInputSorce = Convert.ToUInt32(Array2[89]) + Convert.ToUInt32(Array2[90]) * 2;
-            CR.CTH[1].Frequency_HzRpmSwitching = (Array2[91] == "1") ? true : false;
-            CR.CTH[1].Frequency_UseUpdateRotationSpeed = (Array2[92] == "1") ? true : false;
-            CR.CTH[1].ComparatorMatchingOutputRelaySwitch = (Array2[93] == "1") ? true : false;
-            CR.CTH[1].DisignateFrequencyOutput = (Array2[94] == "1") ? true : false;
-            CR.CTH[1].FrequencyPulseOutputError = (Array2[95] == "1") ? true : false;
+            CR.CTH[1].Frequency_ExternalOutputDisabled = (cr2000[88] == "1") ? true : false;
+            CR.CTH[1].Frequency_SetupInputSorce = Convert.ToUInt32(cr2000[89]) + Convert.ToUInt32(cr2000[90]) * 2;
+            CR.CTH[1].Frequency_HzRpmSwitching = (cr2000[91] == "1") ? true : false;
+            CR.CTH[1].Frequency_UseUpdateRotationSpeed = (cr2000[92] == "1") ? true : false;
+            CR.CTH[1].ComparatorMatchingOutputRelaySwitch = (cr2000[93] == "1") ? true : false;
+            CR.CTH[1].DisignateFrequencyOutput = (cr2000[94] == "1") ? true : false;
+            CR.CTH[1].FrequencyPulseOutputError = (cr2000[95] == "1") ? true : false;
 
             // Each interrupt entry takes two consecutive words, packed as bit 0 and bit 1. Entry i
             // reads words 96+2i and 97+2i, so the array length must keep 97+2*(Length-1) inside
             // the 160 words read.
             for (int i = 0; i < CR.InterruptPolarity.Length; i++)
             {
-                CR.InterruptPolarity[i] = Convert.ToUInt32(Array2[96 + i * 2]) + Convert.ToUInt32(Array2[97 + i * 2]) * 2;
+                CR.InterruptPolarity[i] = Convert.ToUInt32(cr2000[96 + i * 2]) + Convert.ToUInt32(cr2000[97 + i * 2]) * 2;
             }
 
-            CR.ZeroSuppressionDASCCommand = (Array2[142] == "1") ? true : false;
-            CR.SignPlusNotUsed = (Array2[143] == "1") ? true : false;
-            CR.UserMessageDisplay1 = (Array2[144] == "1") ? true : false;
-            CR.UserMessageDisplay2 = (Array2[145] == "1") ? true : false;
+            CR.ZeroSuppressionDASCCommand = (cr2000[142] == "1") ? true : false;
+            CR.SignPlusNotUsed = (cr2000[143] == "1") ? true : false;
+            CR.UserMessageDisplay1 = (cr2000[144] == "1") ? true : false;
+            CR.UserMessageDisplay2 = (cr2000[145] == "1") ? true : false;
 
-            // Array3[k] is the k-th word after CR3000.
+            // cr3000[k] is the k-th word after CR3000.
             ret = Reads("CR3000", 160);
-            string[] Array3 = ret.Split(' ');
+            string[] cr3000 = ret.Split(' ');
 
             // Each axis takes a 16-word block. Axis 1 starts at word 16, and offsets 14 and 15 are
             // not read.
             CR.Axis[0] = new sAxis();
-            CR.Axis[0].LimitSwitchCW = (Array3[0] == "1") ? true : false;
-            CR.Axis[0].LimitSwitchCCW = (Array3[1] == "1") ? true : false;
-            CR.Axis[0].OriginSensorInput = (Array3[2] == "1") ? true : false;
-            CR.Axis[0].StopSensorInput = (Array3[3] == "1") ? true : false;
-            CR.Axis[0].OriginReturnInProgress = (Array3[4] == "1") ? true : false;
-            CR.Axis[0].OriginReturnComplete = (Array3[5] == "1") ? true : false;
-            CR.Axis[0].PositioningComplete = (Array3[6] == "1") ? true : false;
-            CR.Axis[0].Error = (Array3[7] == "1") ? true : false;
-            CR.Axis[0].Warning = (Array3[8] == "1") ? true : false;
-            CR.Axis[0].PulseOutputInProgress = (Array3[9] == "1") ? true : false;
-            CR.Axis[0].DriverOperationStart = (Array3[10] == "1") ? true : false;
-            CR.Axis[0].CurrentValueChangeRequest = (Array3[11] == "1") ? true : false;
-            CR.Axis[0].OperationSpeedChangeRequest = (Array3[12] == "1") ? true : false;
-            CR.Axis[0].Comparator2Consistency = (Array3[13] == "1") ? true : false;
+            CR.Axis[0].LimitSwitchCW = (cr3000[0] == "1") ? true : false;
+            CR.Axis[0].LimitSwitchCCW = (cr3000[1] == "1") ? true : false;
+            CR.Axis[0].OriginSensorInput = (cr3000[2] == "1") ? true : false;
+            CR.Axis[0].StopSensorInput = (cr3000[3] == "1") ? true : false;
+            CR.Axis[0].OriginReturnInProgress = (cr3000[4] == "1") ? true : false;
+            CR.Axis[0].OriginReturnComplete = (cr3000[5] == "1") ? true : false;
+            CR.Axis[0].PositioningComplete = (cr3000[6] == "1") ? true : false;
+            CR.Axis[0].Error = (cr3000[7] == "1") ? true : false;
+            CR.Axis[0].Warning = (cr3000[8] == "1") ? true : false;
+            CR.Axis[0].PulseOutputInProgress = (cr3000[9] == "1") ? true : false;
+            CR.Axis[0].DriverOperationStart = (cr3000[10] == "1") ? true : false;
+            CR.Axis[0].CurrentValueChangeRequest = (cr3000[11] == "1") ? true : false;
+            CR.Axis[0].OperationSpeedChangeRequest = (cr3000[12] == "1") ? true : false;
+            CR.Axis[0].Comparator2Consistency = (cr3000[13] == "1") ? true : false;
 
             CR.Axis[1] = new sAxis();
-            CR.Axis[1].LimitSwitchCW = (Array3[16] == "1") ? true : false;
-            CR.Axis[1].LimitSwitchCCW = (Array3[17] == "1") ? true : false;
-            CR.Axis[1].OriginSensorInput = (Array3[18] == "1") ? true : false;
-            CR.Axis[1].StopSensorInput = (Array3[19] == "1") ? true : false;
-            CR.Axis[1].OriginReturnInProgress = (Array3[20] == "1") ? true : false;
-            CR.Axis[1].OriginReturnComplete = (Array3[21] == "1") ? true : false;
-            CR.Axis[1].PositioningComplete = (Array3[22] == "1") ? true : false;
-            CR.Axis[1].Error = (Array3[23] == "1") ? true : false;
-            CR.Axis[1].Warning = (Array3[24] == "1") ? true : false;
-            CR.Axis[1].PulseOutputInProgress = (Array3[25] == "1") ? true : false;
-            CR.Axis[1].DriverOperationStart = (Array3[26] == "1") ? true : false;
-            CR.Axis[1].CurrentValueChangeRequest = (Array3[27] == "1") ? true : false;
-            CR.Axis[1].OperationSpeedChangeRequest = (Array3[28] == "1") ? true : false;
-            CR.Axis[1].Comparator2Consistency = (Array3[29] == "1") ? true : false;
+            CR.Axis[1].LimitSwitchCW = (cr3000[16] == "1") ? true : false;
+            CR.Axis[1].LimitSwitchCCW = (cr3000[17] == "1") ? true : false;
+            CR.Axis[1].OriginSensorInput = (cr3000[18] == "1") ? true : false;
+            CR.Axis[1].StopSensorInput = (cr3000[19] == "1") ? true : false;
+            CR.Axis[1].OriginReturnInProgress = (cr3000[20] == "1") ? true : false;
+            CR.Axis[1].OriginReturnComplete = (cr3000[21] == "1") ? true : false;
+            CR.Axis[1].PositioningComplete = (cr3000[22] == "1") ? true : false;
+            CR.Axis[1].Error = (cr3000[23] == "1") ? true : false;
+            CR.Axis[1].Warning = (cr3000[24] == "1") ? true : false;
+            CR.Axis[1].PulseOutputInProgress = (cr3000[25] == "1") ? true : false;
+            CR.Axis[1].DriverOperationStart = (cr3000[26] == "1") ? true : false;
+            CR.Axis[1].CurrentValueChangeRequest = (cr3000[27] == "1") ? true : false;
+            CR.Axis[1].OperationSpeedChangeRequest = (cr3000[28] == "1") ? true : false;
+            CR.Axis[1].Comparator2Consistency = (cr3000[29] == "1") ? true : false;
 
-            CR.FollowUpMemoryCardUsing = (Array3[42] == "1") ? true : false;
-            CR.UseMemoryCard = (Array3[43] == "1") ? true : false;
-            CR.MemoryCardIDComplete = (Array3[44] == "1") ? true : false;
-            CR.WithMemoryCard = (Array3[45] == "1") ? true : false;
-            CR.ExecuteCommandMemoryCard = (Array3[46] == "1") ? true : false;
-            CR.MemoryCardWriteProtection = (Array3[47] == "1") ? true : false;
+            CR.FollowUpMemoryCardUsing = (cr3000[42] == "1") ? true : false;
+            CR.UseMemoryCard = (cr3000[43] == "1") ? true : false;
+            CR.MemoryCardIDComplete = (cr3000[44] == "1") ? true : false;
+            CR.WithMemoryCard = (cr3000[45] == "1") ? true : false;
+            CR.ExecuteCommandMemoryCard = (cr3000[46] == "1") ? true : false;
+            CR.MemoryCardWriteProtection = (cr3000[47] == "1") ? true : false;
 
             // One word per alarm relay, starting at word 48. The array length must stay within the
             // words read before index 80.
             for (int i = 0; i < CR.AlarmRelay.Length; i++)
             {
-                CR.AlarmRelay[i] = (Array3[48 + i] == "1") ? true : false;
+                CR.AlarmRelay[i] = (cr3000[48 + i] == "1") ? true : false;
             }
 
-            CR.AlarmRelayOperationInProgress = (Array3[80] == "1") ? true : false;
-            CR.RecordWhenAlarmRelayONtoOFF = (Array3[81] == "1") ? true : false;
-            CR.ClearAlarmRelayLogWhenOFFtoON = (Array3[82] == "1") ? true : false;
-            CR.HKEY_MultipleKeyInhibited = (Array3[94] == "1") ? true : false;
-            CR.HKEY_ScanEnd = (Array3[95] == "1") ? true : false;
+            CR.AlarmRelayOperationInProgress = (cr3000[80] == "1") ? true : false;
+            CR.RecordWhenAlarmRelayONtoOFF = (cr3000[81] == "1") ? true : false;
+            CR.ClearAlarmRelayLogWhenOFFtoON = (cr3000[82] == "1") ? true : false;
+            CR.HKEY_MultipleKeyInhibited = (cr3000[94] == "1") ? true : false;
+            CR.HKEY_ScanEnd = (cr3000[95] == "1") ? true : false;
 
             // One word per entry, starting at word 96. The array length decides how far into the
             // reply this reaches.
             for (int i = 0; i < CR.HKEY_InstructionInformationStorageArea.Length; i++)
             {
-                CR.HKEY_InstructionInformationStorageArea[i] = (Array3[96 + i] == "1") ? true : false;
+                CR.HKEY_InstructionInformationStorageArea[i] = (cr3000[96 + i] == "1") ? true : false;
             }
 
-            CR.ErrorLogClear = (Array3[144] == "1") ? true : false;
-            CR.AlarmLogClear = (Array3[145] == "1") ? true : false;
-            CR.ErrorLogMax = (Array3[146] == "1") ? true : false;
-            CR.AlarmLogMax = (Array3[147] == "1") ? true : false;
-            CR.RunSwitchStatus = (Array3[148] == "1") ? true : false;
-            CR.Error = (Array3[149] == "1") ? true : false;
-            CR.Alarm = (Array3[150] == "1") ? true : false;
-            CR.PowerOnRecordClear = (Array3[151] == "1") ? true : false;
-            CR.PowerOffRecordClear = (Array3[152] == "1") ? true : false;
-            CR.ErrorClear = (Array3[153] == "1") ? true : false;
+            CR.ErrorLogClear = (cr3000[144] == "1") ? true : false;
+            CR.AlarmLogClear = (cr3000[145] == "1") ? true : false;
+            CR.ErrorLogMax = (cr3000[146] == "1") ? true : false;
+            CR.AlarmLogMax = (cr3000[147] == "1") ? true : false;
+            CR.RunSwitchStatus = (cr3000[148] == "1") ? true : false;
+            CR.Error = (cr3000[149] == "1") ? true : false;
+            CR.Alarm = (cr3000[150] == "1") ? true : false;
+            CR.PowerOnRecordClear = (cr3000[151] == "1") ? true : false;
+            CR.PowerOffRecordClear = (cr3000[152] == "1") ? true : false;
+            CR.ErrorClear = (cr3000[153] == "1") ? true : false;
         }
 
         public void RefreshCM()
