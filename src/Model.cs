@@ -334,7 +334,7 @@ namespace KVStat
         /// </summary>
         public sPositioningParameter[] PositioningParameter = new sPositioningParameter[32];
         /// <summary>
-        /// Seventeen counters, one more than the ten entries of sCR.InterruptPolarity; the two are
+        /// Seventeen counters, seven more than the ten entries of sCR.InterruptPolarity; the two are
         /// not indexed in step.
         /// </summary>
         public ushort[] InterruptCount = new ushort[17];
